@@ -1,0 +1,35 @@
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace HideFlags.Tests
+{
+    public class HideFlagsTests
+    {
+        private static string[] Ticked(Form form)
+        {
+            return form.Controls.OfType<CheckBox>().Where(b => b.Checked).Select(b => b.Name).OrderBy(n => n).ToArray();
+        }
+
+        [Fact]
+        public void OpensWithTheBoxesOfItsValueTicked()
+        {
+            using (var form = new HideFlags(37))
+                Assert.Equal(new[] { "ench", "others", "unbreakable" }, Ticked(form));
+        }
+
+        [Fact]
+        public void DoneSumsTheTickedBoxesAndCloses()
+        {
+            var form = new HideFlags(0);
+            ((CheckBox)form.Controls["atrributes"]).Checked = true;
+            ((CheckBox)form.Controls["place"]).Checked = true;
+            form.Show();
+
+            ((Button)form.Controls["done"]).PerformClick();
+
+            Assert.Equal(18, form.returnValue);
+            Assert.True(form.IsDisposed);
+        }
+    }
+}
