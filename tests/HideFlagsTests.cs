@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -30,6 +31,18 @@ namespace HideFlags.Tests
 
             Assert.Equal(18, form.returnValue);
             Assert.True(form.IsDisposed);
+        }
+
+        [Fact]
+        public void ALeftPressGoesThroughUser32AndLeavesTheFormOpen()
+        {
+            using (var form = new HideFlags(0))
+            {
+                form.Show();
+                typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(form, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 10, 120, 0) });
+                Assert.True(form.Visible);
+            }
         }
     }
 }
