@@ -37,9 +37,9 @@ namespace HideFlags
         {
             InitializeComponent();
 
-            // Decodes highest bit first so each subtraction leaves only lower bits; 37 sets Others
-            // and Enchantments. Values of 64 or more set Others and leave a remainder that can
-            // tick lower boxes wrongly.
+            // Decodes highest bit first so each subtraction leaves only lower bits; 37 sets Others,
+            // Unbreakable and Enchantments. Bits above 32 have no box, so they are dropped first.
+            initValue %= 64;
             if (initValue >= 32)
             {
                 initValue -= 32;

@@ -17,6 +17,8 @@ namespace HideFlags.Tests
         {
             using (var form = new HideFlags(37))
                 Assert.Equal(new[] { "ench", "others", "unbreakable" }, Ticked(form));
+            using (var form = new HideFlags(101))
+                Assert.Equal(new[] { "ench", "others", "unbreakable" }, Ticked(form));
         }
 
         [Fact]
