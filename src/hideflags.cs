@@ -81,11 +81,11 @@ namespace HideFlags
         }
 
         /// <summary>
-        /// Adds onto returnValue without resetting it, so a second click would add the bits twice;
-        /// e.g. Enchantments plus Unbreakable gives 5.
+        /// Sums the ticked boxes into returnValue; e.g. Enchantments plus Unbreakable gives 5.
         /// </summary>
         private void Done_Click(object sender, EventArgs e)
         {
+            returnValue = 0;
             if (ench.Checked)
                 returnValue++;
             if (atrributes.Checked)

@@ -46,5 +46,21 @@ namespace HideFlags.Tests
                 Assert.True(form.Visible);
             }
         }
+
+        [Fact]
+        public void DoneGivesTheSumAgainWhenTheDialogIsShownASecondTime()
+        {
+            using (var form = new HideFlags(5))
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (sender, e) => ((Button)form.Controls["done"]).PerformClick();
+                timer.Start();
+
+                form.ShowDialog();
+                Assert.Equal(5, form.returnValue);
+                form.ShowDialog();
+                Assert.Equal(5, form.returnValue);
+            }
+        }
     }
 }
